@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class doorfarm : MonoBehaviour {
+	Animator ani;
+	// Use this for initialization
+	void Start () 
+	{
+		ani=GetComponent<Animator>();
+	}
+	
+	/// <summary>
+	/// The gate stays open while the truck is inside. The Animator needs an isopen bool.
+	/// </summary>
+	void OnTriggerEnter(Collider door)
+	{
+		if (door.tag=="truck")
+		{
+			ani.SetBool("isopen",true);
+		}
+	}
+
+	void OnTriggerExit(Collider door)
+	{
+		if (door.tag=="truck")
+		{
+			ani.SetBool("isopen",false);
+		}
+	}
+}
