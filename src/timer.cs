@@ -26,10 +26,11 @@ public class timer : MonoBehaviour
     void Update()
     {
         countdownText.text = " " + timeLeft;
-        // Once timeLeft reaches zero, this block runs again on every later frame.
+        // Once timeLeft reaches zero, this block runs once and then switches this script off.
         if (timeLeft <= 0)
         {
             StopCoroutine("LoseTime");
+            enabled = false;
             countdownText.text = ("Times Up!");
             // Sets the global listener volume, which mutes all audio, not just this object's
             // sources.
