@@ -124,21 +124,20 @@ namespace UnityEngine
     {
         internal bool started;
 
-        internal void Call(string methodName, params object[] args)
+        internal object Call(string methodName, params object[] args)
         {
             var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method != null && method.GetParameters().Length == args.Length) method.Invoke(this, args);
+            return method != null && method.GetParameters().Length == args.Length ? method.Invoke(this, args) : null;
         }
 
-        public Coroutine StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
+        public void StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
+        public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName), methodName);
 
-        Coroutine StartCoroutine(IEnumerator body, string name)
+        void StartCoroutine(IEnumerator body, string name)
         {
             var routine = new Routine { owner = this, name = name, body = body };
             Engine.routines.Add(routine);
             routine.Step();
-            return new Coroutine();
         }
 
         public void StopCoroutine(string methodName) => Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName);
@@ -151,8 +150,6 @@ namespace UnityEngine
             Call(methodName);
         }
     }
-
-    public class Coroutine { }
 
     public class WaitForSeconds
     {
