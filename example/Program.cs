@@ -100,7 +100,7 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        var button = typeof(setlevel).GetMethods().FirstOrDefault(m => args.Length == 1 && m.DeclaringType == typeof(setlevel) && m.Name.Equals("level" + args[0], StringComparison.OrdinalIgnoreCase));
+        var button = typeof(setlevel).GetMethods().FirstOrDefault(m => args.Length == 1 && m.Name.Equals("level" + args[0], StringComparison.OrdinalIgnoreCase));
         if (button == null)
         {
             Console.Error.WriteLine("usage: give one level button, 1 to 12");

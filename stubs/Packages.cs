@@ -7,7 +7,7 @@ public class RCC_CarControllerV3 : MonoBehaviour { }
 
 namespace SWS
 {
-    /// <summary>Moves its object along a path; the scripts only start it.</summary>
+    /// <summary>Its object's walk along a path; the scripts only start it, so StartMove marks it moving.</summary>
     public class splineMove : MonoBehaviour
     {
         public bool moving;

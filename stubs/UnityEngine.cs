@@ -20,7 +20,7 @@ namespace UnityEngine
         public static void Frame(float seconds)
         {
             time += seconds * Time.timeScale;
-            var scripts = objects.ToList().Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
+            var scripts = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
             foreach (var s in scripts.Where(s => !s.started)) { s.started = true; s.Call("Start"); }
             foreach (var s in scripts) s.Call("FixedUpdate");
             foreach (var s in scripts) s.Call("Update");
