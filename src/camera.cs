@@ -14,9 +14,8 @@ public class camera : MonoBehaviour
 		/// </summary>
 		void FixedUpdate ()
 		{
-				var player=target.position+offset;
-				var smoothPosition = Vector3.Lerp (transform.position, player, smooth);
-				transform.position = smoothPosition;
+				var desiredPosition=target.position+offset;
+				transform.position = Vector3.Lerp (transform.position, desiredPosition, smooth);
 				transform.LookAt(target);
 		
 		}
