@@ -108,8 +108,8 @@ using Heyzap;
     		realanimal5.SetActive(true);
     		level5.SetActive(true);
     		RenderSettings.skybox = Skyboxes[3];
-    		foreach( GameObject light4 in lights){
-				light4.SetActive(true);
+    		foreach( GameObject light in lights){
+				light.SetActive(true);
 			}
     		}
 
@@ -139,8 +139,8 @@ using Heyzap;
     		level8.SetActive(true);
     		rain.SetActive(true);
     		RenderSettings.skybox = Skyboxes[3];
-    		foreach( GameObject light4 in lights){
-				light4.SetActive(true);
+    		foreach( GameObject light in lights){
+				light.SetActive(true);
 			}
 
     		}
@@ -160,8 +160,8 @@ using Heyzap;
     		level10.SetActive(true);
     		rhi.SetActive(true);
     		RenderSettings.skybox = Skyboxes[3];
-    		foreach( GameObject light4 in lights){
-				light4.SetActive(true);
+    		foreach( GameObject light in lights){
+				light.SetActive(true);
 			}
     		}
 
@@ -181,8 +181,8 @@ using Heyzap;
     		hipp.SetActive(true);
     		level12.SetActive(true);
     		RenderSettings.skybox = Skyboxes[3];
-    		foreach( GameObject light4 in lights){
-				light4.SetActive(true);
+    		foreach( GameObject light in lights){
+				light.SetActive(true);
 			}
     		}
 
