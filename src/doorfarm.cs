@@ -11,17 +11,17 @@ public class doorfarm : MonoBehaviour {
 	/// <summary>
 	/// The gate stays open while the truck is inside. The Animator needs an isopen bool.
 	/// </summary>
-	void OnTriggerEnter(Collider door)
+	void OnTriggerEnter(Collider col)
 	{
-		if (door.tag=="truck")
+		if (col.tag=="truck")
 		{
 			ani.SetBool("isopen",true);
 		}
 	}
 
-	void OnTriggerExit(Collider door)
+	void OnTriggerExit(Collider col)
 	{
-		if (door.tag=="truck")
+		if (col.tag=="truck")
 		{
 			ani.SetBool("isopen",false);
 		}

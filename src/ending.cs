@@ -18,10 +18,10 @@ public class ending : MonoBehaviour {
 				
 		}
 
-	void OnTriggerEnter(Collider end)
+	void OnTriggerEnter(Collider col)
 	{
 			// Each animal-tagged collider that enters starts its own completion run.
-			if (end.tag=="animal")
+			if (col.tag=="animal")
 			{
 				StartCoroutine(waitforend());
 			}

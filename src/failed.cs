@@ -17,9 +17,9 @@ public class failed : MonoBehaviour
 				
 		}
 
-	void OnTriggerEnter(Collider end)
+	void OnTriggerEnter(Collider col)
 	{
-			if (end.tag=="truck")
+			if (col.tag=="truck")
 			{
 				// 0.01 instead of 0 keeps the game creeping, so scaled motion and timers run 100
 				// times slower rather than freezing.

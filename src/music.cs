@@ -19,9 +19,9 @@ public class music : MonoBehaviour {
 	/// Each truck entry restarts the song and its own 10-second timer, so the earliest pending
 	/// timer is the one that stops it.
 	/// </summary>
-	void OnTriggerEnter(Collider end)
+	void OnTriggerEnter(Collider col)
 	{
-		if(end.tag=="truck")
+		if(col.tag=="truck")
 		{
 			song.Play();
 			StartCoroutine(waitforend());

@@ -24,9 +24,9 @@ namespace SWS
 				
 		}
 
-	void OnTriggerEnter(Collider end)
+	void OnTriggerEnter(Collider col)
 	{
-			if (end.tag=="truck")
+			if (col.tag=="truck")
 			{
 
 				// Stops the timer and freezes the truck as kinematic so it stays put while the
